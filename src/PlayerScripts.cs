@@ -19,7 +19,7 @@ public class PlayerScripts : MonoBehaviour
     }
 
     
-     void update()
+     void Update()
     {
         float moveInput = Input.GetAxis(moveInputAxis);
         float turnInput = Input.GetAxis(turnInputAxis);

@@ -21,7 +21,7 @@ public class PopUpMenuScriptInGame : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            PopupExitMenuActive = false;
+            PopupExitMenuActive = true;
         }
     }
 

@@ -53,7 +53,7 @@ public class ZombieCharRight : MonoBehaviour
         else if(other.gameObject.tag=="PlayerTag")
         {
             //if player punches zombie while attacking
-            if(PlayerScript2.zombieGetPunch)
+            if(PlayerScript2.punch)
             {
                 zombieRigidbody.gravityScale = 0f;
                 zombieBoxColider2D.enabled = false;

@@ -33,9 +33,8 @@ public class ZombieCharacterstics2 : MonoBehaviour
 
     public Animator zombieAnimator;
     /// <summary>
-    /// This class writes its own static flag in collisions, but Update reads
-    /// ZombieCharacterstics.zombieAttackOn. So this zombie stops only when a ZombieCharacterstics
-    /// zombie is attacking.
+    /// Not used: collisions, Update and death share ZombieCharacterstics.zombieAttackOn, so this
+    /// zombie stops the left zombies and hurts the player like a ZombieCharacterstics zombie.
     /// </summary>
     public static bool zombieAttackOn=false;
     private float moveSpeed = 0.6f;
@@ -156,12 +155,12 @@ public class ZombieCharacterstics2 : MonoBehaviour
         {
             zombieAnimator.SetFloat("walkToAttack", 2f);
             moveSpeed = 0f;
-            zombieAttackOn = true;
+            ZombieCharacterstics.zombieAttackOn = true;
             zombieTakePunchContinuous = false;
         }
         else if (other.gameObject.tag == "PlayerTag")
         {
-            zombieAttackOn = true;
+            ZombieCharacterstics.zombieAttackOn = true;
             if (PlayerScript2.punch)
             {
                 zombieLifeDecreser();
@@ -179,7 +178,7 @@ public class ZombieCharacterstics2 : MonoBehaviour
                 moveSpeed = 0.6f;
 
             }
-            zombieAttackOn = false;
+            ZombieCharacterstics.zombieAttackOn = false;
             zombieTakePunchContinuous = false;
         }
     }

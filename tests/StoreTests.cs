@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
@@ -8,20 +7,10 @@ public class StoreTests
 {
     static Purchaser StartStore()
     {
-        Host.Reset();
+        Play.Fresh();
         var store = new GameObject("Store").AddComponent<Purchaser>();
         Host.Frame();
         return store;
-    }
-
-    // What the scripts print through Debug.Log while the action runs.
-    internal static string Logged(Action action)
-    {
-        var was = Console.Out;
-        var log = new StringWriter();
-        Console.SetOut(log);
-        try { action(); } finally { Console.SetOut(was); }
-        return log.ToString();
     }
 
     [Fact]
@@ -33,7 +22,7 @@ public class StoreTests
 
         for (int i = 0; i < packs.Length; i++)
         {
-            Assert.Contains($"OnPurchaseFailed: FAIL. Product: '{ids[i]}', PurchaseFailureReason: PaymentDeclined", Logged(packs[i]));
+            Assert.Contains($"OnPurchaseFailed: FAIL. Product: '{ids[i]}', PurchaseFailureReason: PaymentDeclined", Play.Logged(packs[i]));
         }
         Assert.Equal(0, PlayerPrefs.GetInt("TotalCoins"));
     }
@@ -47,13 +36,13 @@ public class StoreTests
         {
             store.BuyCoinPack3();
             Assert.Equal(60000, PlayerPrefs.GetInt("TotalCoins"));
-            Assert.Contains("Not purchasing product, either is not found", Logged(store.BuyConsumable));
+            Assert.Contains("Not purchasing product, either is not found", Play.Logged(store.BuyConsumable));
             Assert.Equal(60000, PlayerPrefs.GetInt("TotalCoins"));
         }
         finally
         {
             UnityPurchasing.approvePurchases = false;
         }
-        Assert.Contains("Not supported on this platform. Current = LinuxPlayer", Logged(store.RestorePurchases));
+        Assert.Contains("Not supported on this platform. Current = LinuxPlayer", Play.Logged(store.RestorePurchases));
     }
 }

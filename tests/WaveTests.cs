@@ -17,7 +17,7 @@ public class WaveTests
 
     static void StartWaves(System.Action<PerLevelChooseIndicator> choose)
     {
-        Host.Reset();
+        Play.Fresh();
         foreach (var prefab in new[] { "leftzombieGrade_A", "rightzombieGrade_A" })
         {
             Host.RegisterPrefab(prefab, () => new GameObject(prefab) { tag = prefab });

@@ -1,0 +1,26 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+// Starts each test on an empty world; the scripts' shared flags start as in a new game.
+static class Play
+{
+    public static void Fresh()
+    {
+        Host.Reset();
+        ZombieCharacterstics.zombieAttackOn = false;
+        ZombieCharactersticsRight.zombieAttackOnRight = false;
+        PlayerScript2.playerFace = "left";
+        PopUpMenuScriptInGame.PopupExitMenuActive = false;
+    }
+
+    // What the scripts print through Debug.Log while the action runs.
+    public static string Logged(Action action)
+    {
+        var was = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(log);
+        try { action(); } finally { Console.SetOut(was); }
+        return log.ToString();
+    }
+}
