@@ -12,9 +12,7 @@ public static class GameScene
         Prefabs();
         Menus();
         Player();
-        var kit = new GameObject("HealthKit") { tag = "HealthKit_TypeA" };
-        kit.transform.position = new Vector3(3f, Ground, 0f);
-        kit.AddComponent<BoxCollider2D>().isTrigger = true;
+        Kit(3f);
         var waves = new GameObject("Waves");
         waves.AddComponent<leftZombieGenerator>();
         waves.AddComponent<rightZombieGenerator>();
@@ -77,6 +75,15 @@ public static class GameScene
         tail.AddComponent<BoxCollider2D>().size = new Vector2(1f, 2f);
         tail.AddComponent<PlayerTailScript>().PlayerObject = player;
         return script2;
+    }
+
+    // A health kit lying in the field.
+    public static GameObject Kit(float x)
+    {
+        var kit = new GameObject("HealthKit") { tag = "HealthKit_TypeA" };
+        kit.transform.position = new Vector3(x, Ground, 0f);
+        kit.AddComponent<BoxCollider2D>().isTrigger = true;
+        return kit;
     }
 
     // A zombie's parts in the order its script reads them: body and health bar sprites, the bar's

@@ -12,6 +12,15 @@ static class Play
         ZombieCharactersticsRight.zombieAttackOnRight = false;
         PlayerScript2.playerFace = "left";
         PopUpMenuScriptInGame.PopupExitMenuActive = false;
+        GameScene.Prefabs();
+    }
+
+    // Puts a fresh copy of a prefab on the ground at x, as the wave generators do.
+    public static T Spawn<T>(string prefab, float x)
+    {
+        var spawned = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(prefab));
+        spawned.transform.position = new Vector3(x, GameScene.Ground, 0f);
+        return spawned.GetComponent<T>();
     }
 
     // What the scripts print through Debug.Log while the action runs.

@@ -58,4 +58,21 @@ public class WaveTests
         Kill("rightzombieGrade_A");
         Assert.True(zombieFinishCount.misssionPassedCondition);
     }
+
+    [Fact]
+    public void ChoosingALevelClearsTheOthersAndSetsTheWaveSize()
+    {
+        StartWaves(levels => { levels.chooseLevel3(); levels.chooseInfinityLevel(); });
+        Assert.False(PerLevelChooseIndicator.Level3);
+        Assert.True(PerLevelChooseIndicator.InfinityLevel);
+        for (int i = 0; i < 4; i++) Kill("leftzombieGrade_A");
+        Assert.Equal(1, Alive("leftzombieGrade_A"));
+        Assert.False(leftZombieGenerator.LeftClear);
+
+        StartWaves(levels => levels.AllLevelChooseSetDefault());
+        Assert.False(PerLevelChooseIndicator.InfinityLevel);
+        Kill("leftzombieGrade_A");
+        Assert.Equal(0, Alive("leftzombieGrade_A"));
+        Assert.True(leftZombieGenerator.LeftClear);
+    }
 }
