@@ -13,7 +13,6 @@ namespace UnityEngine
 
         public Vector3 right => Turn(new Vector3(1f, 0f, 0f));
         public Vector3 up => Turn(new Vector3(0f, 1f, 0f));
-        public Vector3 forward => Turn(new Vector3(0f, 0f, 1f));
 
         // Moves along the object's own axes.
         public void Translate(Vector3 translation) => position = position + Turn(translation);
