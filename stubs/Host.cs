@@ -11,6 +11,8 @@ namespace UnityEngine
     public static class Host
     {
         internal const float deltaTime = 0.02f;
+        // Messages and coroutines by name reach private methods too.
+        internal const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         internal static long frame;
         internal static double time;
         internal static readonly List<GameObject> scene = new List<GameObject>();
@@ -46,7 +48,7 @@ namespace UnityEngine
                 behaviour.started = true;
                 Invoke(behaviour, "Start");
             }
-            Physics.Step(scene.Where(o => o.Alive && o.activeSelf).ToList());
+            Physics.Step(Live());
             foreach (var behaviour in Behaviours().Where(b => b.started))
             {
                 Invoke(behaviour, "Update");
@@ -80,15 +82,17 @@ namespace UnityEngine
             QuitCalled = false;
         }
 
+        private static List<GameObject> Live() => scene.Where(o => o.Alive && o.activeSelf).ToList();
+
         private static List<MonoBehaviour> Behaviours() =>
-            scene.Where(o => o.Alive && o.activeSelf).SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(b => b.enabled).ToList();
+            Live().SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(b => b.enabled).ToList();
 
         // Calls a message on one behaviour, private methods included; a script's exception is
         // reported and the frame goes on, as in the engine.
         internal static void Invoke(Behaviour behaviour, string message, params object[] args)
         {
             if (!behaviour.Alive) return;
-            var method = behaviour.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            var method = behaviour.GetType().GetMethod(message, AnyInstance);
             if (method != null && method.GetParameters().Length == args.Length)
             {
                 Call(() => method.Invoke(behaviour, args));

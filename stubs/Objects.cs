@@ -111,9 +111,7 @@ namespace UnityEngine
         // Starts a private IEnumerator method of this behaviour by its name.
         public Coroutine StartCoroutine(string methodName)
         {
-            var method = GetType().GetMethod(methodName,
-                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-            return StartCoroutine((IEnumerator)method.Invoke(this, null));
+            return StartCoroutine((IEnumerator)GetType().GetMethod(methodName, Host.AnyInstance).Invoke(this, null));
         }
     }
 

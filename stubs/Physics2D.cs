@@ -64,15 +64,19 @@ namespace UnityEngine
                     now.Add((a, b));
                     if (a.isTrigger || b.isTrigger)
                     {
-                        if (began) calls.Add(() => { a.gameObject.Send("OnTriggerEnter2D", b); b.gameObject.Send("OnTriggerEnter2D", a); });
+                        if (began) calls.Add(Both(a, b, "OnTriggerEnter2D", other => other));
                         continue;
                     }
-                    if (began) calls.Add(() => { a.gameObject.Send("OnCollisionEnter2D", new Collision2D { gameObject = b.gameObject }); b.gameObject.Send("OnCollisionEnter2D", new Collision2D { gameObject = a.gameObject }); });
-                    calls.Add(() => { a.gameObject.Send("OnCollisionStay2D", new Collision2D { gameObject = b.gameObject }); b.gameObject.Send("OnCollisionStay2D", new Collision2D { gameObject = a.gameObject }); });
+                    if (began) calls.Add(Both(a, b, "OnCollisionEnter2D", other => new Collision2D { gameObject = other.gameObject }));
+                    calls.Add(Both(a, b, "OnCollisionStay2D", other => new Collision2D { gameObject = other.gameObject }));
                 }
             }
             touching = now;
             calls.ForEach(call => call());
         }
+
+        // Sends the message to each side's object, handing it what it is told of the other side.
+        private static Action Both(BoxCollider2D a, BoxCollider2D b, string message, Func<BoxCollider2D, object> tell) =>
+            () => { a.gameObject.Send(message, tell(b)); b.gameObject.Send(message, tell(a)); };
     }
 }
