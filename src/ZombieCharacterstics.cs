@@ -45,8 +45,8 @@ public class ZombieCharacterstics : MonoBehaviour
 
     public bool Alivesound = true;
     /// <summary>
-    /// Set by AllVFVarChange. The first zombie to see it in Update clears it, so only that zombie
-    /// applies the pause or unpause.
+    /// Set by AllVFVarChange. The first zombie to see it in Update clears it and applies the pause
+    /// or unpause to every zombie of this class.
     /// </summary>
     public static bool AllVFXControlVar = false;
 
@@ -80,7 +80,10 @@ public class ZombieCharacterstics : MonoBehaviour
         if (AllVFXControlVar)
         {
             AllVFXControlVar = false;
-            AllVFXControl();
+            foreach (ZombieCharacterstics zombie in FindObjectsOfType<ZombieCharacterstics>())
+            {
+                zombie.AllVFXControl();
+            }
         }
 
         // When life reaches 0 the shared attack flag is cleared, so other zombies can start

@@ -69,12 +69,15 @@ public class ZombieCharactersticsRight : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-         // The first right-side zombie to see the flag clears it, so only that one applies the
-         // pause or unpause.
+         // The first right-side zombie to see the flag clears it and applies the pause or unpause
+         // to every right-side zombie.
          if (AllVFXControlVar)
         {
             AllVFXControlVar = false;
-            AllVFXControl();
+            foreach (ZombieCharactersticsRight zombie in FindObjectsOfType<ZombieCharactersticsRight>())
+            {
+                zombie.AllVFXControl();
+            }
         }
         if (zombieLife <= 0)
         {

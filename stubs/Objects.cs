@@ -36,6 +36,10 @@ namespace UnityEngine
             throw new ArgumentException("The Object you want to instantiate is null or not a prefab.");
         }
         public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
+
+        // The components of type T on the live, active objects of the scene.
+        public static T[] FindObjectsOfType<T>() where T : Object =>
+            Host.Objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<T>()).ToArray();
     }
 
     public class GameObject : Object

@@ -101,16 +101,19 @@ public class ZombieTests
 
         PlayerPrefs.SetInt("VFXPlay", 1);
         var zombie = Play.Spawn<ZombieCharacterstics>("leftzombieGrade_A", -7f);
+        var other = Play.Spawn<ZombieCharacterstics>("leftzombieGrade_A", -9f);
         Host.Run(0.1f);
         Assert.True(zombie.zombieWalk.isPlaying);
         PlayerPrefs.SetInt("VFXPlay", 0);
         zombie.AllVFVarChange();
         Host.Frame();
         Assert.False(zombie.zombieWalk.isPlaying);
+        Assert.False(other.zombieWalk.isPlaying);
         PlayerPrefs.SetInt("VFXPlay", 1);
         zombie.AllVFVarChange();
         Host.Frame();
         Assert.True(zombie.zombieWalk.isPlaying);
+        Assert.True(other.zombieWalk.isPlaying);
     }
 
     [Fact]
