@@ -82,8 +82,8 @@ public class ZombieCharRight : MonoBehaviour
 
     IEnumerator deadZombieFinalState()
     {
-        // Resets speed after the hit, so the corpse drifts left again with collider and gravity
-        // off.
+        // Sets the walking speed again, but OnCollisionStay2D sets it back to 0 as soon as this
+        // first step returns, so the body stays where it fell.
         moveSpeed=0.6f;
 
         yield return new WaitForSeconds(1.5f);
