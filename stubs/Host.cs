@@ -82,7 +82,8 @@ namespace UnityEngine
             QuitCalled = false;
         }
 
-        private static List<GameObject> Live() => scene.Where(o => o.Alive && o.activeSelf).ToList();
+        // The live, active objects of the scene.
+        internal static List<GameObject> Live() => scene.Where(o => o.Alive && o.activeSelf).ToList();
 
         private static List<MonoBehaviour> Behaviours() =>
             Live().SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(b => b.enabled).ToList();

@@ -39,7 +39,7 @@ namespace UnityEngine
 
         // The components of type T on the live, active objects of the scene.
         public static T[] FindObjectsOfType<T>() where T : Object =>
-            Host.Objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<T>()).ToArray();
+            Host.Live().SelectMany(o => o.GetComponents<T>()).ToArray();
     }
 
     public class GameObject : Object
