@@ -164,20 +164,19 @@ public class PlayerScript2 : MonoBehaviour
     }
 
     private void OnTriggerEnter2D(Collider2D other) {
-        GameObject Coin = other.gameObject;
         if(other.gameObject.tag == "CoinType_A"){
-            StartCoroutine(CoinFly(Coin));
+            StartCoroutine(CoinFly(other.gameObject));
         }
 
         if(other.gameObject.tag == "HealthKit_TypeA"){
             paricleSystem.Play();
             Destroy(other.gameObject);
-            int remaingHealth = 20 - PlayerHealth;
+            int remaingHealth = maxHealth - PlayerHealth;
             if (remaingHealth > 3){
                 PlayerHealth = PlayerHealth + 3;
             }
             else{
-                PlayerHealth = 20;
+                PlayerHealth = maxHealth;
             }
         }
     }
@@ -302,7 +301,7 @@ public class PlayerScript2 : MonoBehaviour
 
     //Healthbar 
     public void HealthBarUpdateFirst(){
-        PlayerHealthBar.fillAmount = (((float)PlayerHealth) / (float)maxHealth);
+        PlayerHealthBar.fillAmount = (float)PlayerHealth / maxHealth;
     }
 
     //CoinManupulation
@@ -316,12 +315,12 @@ public class PlayerScript2 : MonoBehaviour
     public void HealthKitButton(){
         int NumberOfHealthKit = PlayerPrefs.GetInt("TotalHealthKit");
         if(NumberOfHealthKit > 0){
-            if(PlayerHealth < 20){
+            if(PlayerHealth < maxHealth){
                 paricleSystem.Play();
                 if(PlayerHealth < 10){
                     PlayerHealth += 10;
                 }else{
-                    PlayerHealth = 20;
+                    PlayerHealth = maxHealth;
                 }
                 PlayerPrefs.SetInt("TotalHealthKit", NumberOfHealthKit - 1);
             }
