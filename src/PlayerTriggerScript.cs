@@ -17,17 +17,17 @@ public class PlayerTriggerScript : MonoBehaviour
 
 
 
-    public void OnCollisionEnter2D(Collision2D tag_)
+    public void OnCollisionEnter2D(Collision2D other)
     {
-        if (tag_.gameObject.tag == "leftzombieGrade_A")
+        if (other.gameObject.tag == "leftzombieGrade_A")
         {
             Debug.Log("Attaaack");
         }
     }
 
-    public void OnTriggerEnter2D(Collider2D tag_)
+    public void OnTriggerEnter2D(Collider2D other)
     {
-        if (tag_.gameObject.tag == "leftzombieGrade_A")
+        if (other.gameObject.tag == "leftzombieGrade_A")
         {
             Debug.Log("Attaaack");
         }

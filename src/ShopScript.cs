@@ -47,15 +47,15 @@ public class ShopScript : MonoBehaviour
     {
         // GetInt returns 0 when the key has never been set, so a new player always takes the
         // failure branch.
-        int m = PlayerPrefs.GetInt("TotalCoins");
+        int coins = PlayerPrefs.GetInt("TotalCoins");
 
-        if (m >= 500)
+        if (coins >= 500)
         {
-            int k = PlayerPrefs.GetInt("TotalHealthKit");
+            int kits = PlayerPrefs.GetInt("TotalHealthKit");
             // Kits are added before coins are taken. Both writes happen in the same call, so no
             // frame sees only one of them.
-            PlayerPrefs.SetInt("TotalHealthKit", k + 1);
-            PlayerPrefs.SetInt("TotalCoins", m - 500);
+            PlayerPrefs.SetInt("TotalHealthKit", kits + 1);
+            PlayerPrefs.SetInt("TotalCoins", coins - 500);
             // The failure toast is hidden first so the two toasts never overlap.
             if (ToastPanelActive)
             {
@@ -86,12 +86,12 @@ public class ShopScript : MonoBehaviour
     /// </summary>
     public void Get5Button()
     {
-        int m = PlayerPrefs.GetInt("TotalCoins");
-        if (m >= 2000)
+        int coins = PlayerPrefs.GetInt("TotalCoins");
+        if (coins >= 2000)
         {
-            int k = PlayerPrefs.GetInt("TotalHealthKit");
-            PlayerPrefs.SetInt("TotalHealthKit", k + 5);
-            PlayerPrefs.SetInt("TotalCoins", m - 2000);
+            int kits = PlayerPrefs.GetInt("TotalHealthKit");
+            PlayerPrefs.SetInt("TotalHealthKit", kits + 5);
+            PlayerPrefs.SetInt("TotalCoins", coins - 2000);
             if (ToastPanelActive)
             {
                 ToastPanelActive = false;
@@ -118,12 +118,12 @@ public class ShopScript : MonoBehaviour
     /// </summary>
     public void Get25Button()
     {
-        int m = PlayerPrefs.GetInt("TotalCoins");
-        if (m >= 9000)
+        int coins = PlayerPrefs.GetInt("TotalCoins");
+        if (coins >= 9000)
         {
-            int k = PlayerPrefs.GetInt("TotalHealthKit");
-            PlayerPrefs.SetInt("TotalHealthKit", k + 25);
-            PlayerPrefs.SetInt("TotalCoins", m - 9000);
+            int kits = PlayerPrefs.GetInt("TotalHealthKit");
+            PlayerPrefs.SetInt("TotalHealthKit", kits + 25);
+            PlayerPrefs.SetInt("TotalCoins", coins - 9000);
             if (ToastPanelActive)
             {
                 ToastPanelActive = false;
@@ -150,12 +150,12 @@ public class ShopScript : MonoBehaviour
     /// </summary>
     public void Get50Button()
     {
-        int m = PlayerPrefs.GetInt("TotalCoins");
-        if (m >= 15000)
+        int coins = PlayerPrefs.GetInt("TotalCoins");
+        if (coins >= 15000)
         {
-            int k = PlayerPrefs.GetInt("TotalHealthKit");
-            PlayerPrefs.SetInt("TotalHealthKit", k + 50);
-            PlayerPrefs.SetInt("TotalCoins", m - 15000);
+            int kits = PlayerPrefs.GetInt("TotalHealthKit");
+            PlayerPrefs.SetInt("TotalHealthKit", kits + 50);
+            PlayerPrefs.SetInt("TotalCoins", coins - 15000);
             if (ToastPanelActive)
             {
                 ToastPanelActive = false;
@@ -183,12 +183,12 @@ public class ShopScript : MonoBehaviour
     /// </summary>
     public void Get100Button()
     {
-        int m = PlayerPrefs.GetInt("TotalCoins");
-        if (m >= 25000)
+        int coins = PlayerPrefs.GetInt("TotalCoins");
+        if (coins >= 25000)
         {
-            int k = PlayerPrefs.GetInt("TotalHealthKit");
-            PlayerPrefs.SetInt("TotalHealthKit", k + 100);
-            PlayerPrefs.SetInt("TotalCoins", m - 25000);
+            int kits = PlayerPrefs.GetInt("TotalHealthKit");
+            PlayerPrefs.SetInt("TotalHealthKit", kits + 100);
+            PlayerPrefs.SetInt("TotalCoins", coins - 25000);
             if (ToastPanelActive)
             {
                 ToastPanelActive = false;
